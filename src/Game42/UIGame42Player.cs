@@ -1,0 +1,1102 @@
+using DG.Tweening;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Game42
+{
+	/// <summary>
+	/// One seat at the table, mirrored into a horizontal and a vertical child set; every view call
+	/// goes to whichever of the two is assigned, so either may be null.
+	/// </summary>
+	internal class UIGame42Player : MonoBehaviour
+	{
+		[Space(10f)]
+		[Header("Child Script Horizontal")]
+		[SerializeField]
+		private UIGame42PlayerUI m_UIScpH;
+
+		[SerializeField]
+		private UIGame42PlayerCard m_CardScpH;
+
+		[SerializeField]
+		private UIGame42PlayerLack m_LackScpH;
+
+		[SerializeField]
+		private UIGame42PlayerTalk m_TalkScpH;
+
+		[Header("Child Script Vertical")]
+		[SerializeField]
+		private UIGame42PlayerUI m_UIScpV;
+
+		[SerializeField]
+		private UIGame42PlayerCard m_CardScpV;
+
+		[SerializeField]
+		private UIGame42PlayerLack m_LackScpV;
+
+		[SerializeField]
+		private UIGame42PlayerTalk m_TalkScpV;
+
+		[Space(10f)]
+		private Tweener _countdownTw;
+
+		private List<Tweener> _flycardTwLst = new List<Tweener>();
+
+		private Sequence _flychipsSeq;
+
+		private GAPLEProto.ChairStatus _data;
+
+		private int _headIcon;
+
+		private bool _isMySeat;
+
+		private bool _isRobot;
+
+		private bool _isD;
+
+		private List<int> _cardDisplayLst = new List<int>();
+
+		internal bool IsPlaying()
+		{
+			bool isPlaying;
+			if (this._data == null)
+			{
+				isPlaying = false;
+			}
+			else
+			{
+				isPlaying = this._data.isPlaying;
+			}
+			return isPlaying;
+		}
+
+		internal bool IsMySeat()
+		{
+			return this._isMySeat;
+		}
+
+		internal bool IsSet()
+		{
+			bool bIsSet;
+			if (this._data == null)
+			{
+				bIsSet = false;
+			}
+			else
+			{
+				bIsSet = this._data.bIsSet;
+			}
+			return bIsSet;
+		}
+
+		internal int GetChairId()
+		{
+			int charId;
+			if (this._data == null)
+			{
+				charId = -1;
+			}
+			else
+			{
+				charId = this._data.charId;
+			}
+			return charId;
+		}
+
+		internal string GetPlayerNickName()
+		{
+			return (this._data != null) ? this._data.playerNickName : "";
+		}
+
+		internal string GetPlayerId()
+		{
+			return (this._data != null) ? this._data.playerid : "";
+		}
+
+		internal bool IsDealer()
+		{
+			return this._isD;
+		}
+
+		internal int GetHeadIcon()
+		{
+			return this._headIcon;
+		}
+
+		internal void SetRoomMember(ClientProto.RoomMember a, bool isPlaying)
+		{
+			if (a != null)
+			{
+				// Writes into the existing seat data, so SetSeat, SetChairStatus or ResetData must
+				// have run first.
+				this._data.charId = a.chair;
+				this._data.bIsSet = a.bReady;
+				this._data.playerid = a.id;
+				this._data.playerNickName = a.name;
+				this._data.totalJetton = a.jetton;
+				this._data.allPacketJetton = a.jetton;
+				this._data.cardCount = 0;
+				this._data.isPlaying = isPlaying;
+				this._isMySeat = false;
+				this._isD = false;
+				this._isRobot = false;
+				// An icon string that does not parse sets the head icon to 0.
+				int.TryParse(a.icon, out this._headIcon);
+				this.Refresh();
+			}
+		}
+
+		internal void SetSeat(GAPLEProto.ChairStatus a, ClientProto.RoomMember b, bool isMySeat)
+		{
+			if (a != null)
+			{
+				this._data = a;
+				this._isMySeat = isMySeat;
+				this._isRobot = false;
+				if (b != null)
+				{
+					int.TryParse(b.icon, out this._headIcon);
+				}
+				this.Refresh();
+				return;
+			}
+		}
+
+		internal void SetSettlement(GAPLEProto.CmpPlayer a)
+		{
+			if (a != null)
+			{
+				this._data.charId = a.CharId;
+				this._data.playerid = a.playerid;
+				this._data.playerNickName = a.nickName;
+				this.Refresh();
+				// Refresh runs before the final chip values are stored, so the shown chips stay at
+				// the earlier total until a later refresh.
+				this.SetCardsPlayable(false, -1, -1);
+				this._data.totalJetton = a.finalJetton;
+				this._data.allPacketJetton = a.allPacketJetton;
+				return;
+			}
+		}
+
+		internal void ClearSeat()
+		{
+			this._data.bIsSet = false;
+			this._data.playerid = string.Empty;
+			this._data.playerNickName = string.Empty;
+			this._data.totalJetton = 0L;
+			this._data.allPacketJetton = 0L;
+			this._data.cardCount = 0;
+			this._data.isPlaying = false;
+			// Empty arrays rather than null keep later code that reads Length working on a cleared
+			// seat.
+			this._data.holeCards = new int[0];
+			this._data.notHaveDice = new int[0];
+			this._data.playerAction = jp.enTPBetState_WAIT;
+			this._data.willLobby = false;
+			this._data.willStandUp = false;
+			this._headIcon = -1;
+			this._isMySeat = false;
+			this.SetRobot(false);
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwy(false);
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwy(false);
+			}
+		}
+
+		internal void ResetData()
+		{
+			this._data = new GAPLEProto.ChairStatus();
+			this._headIcon = 0;
+			this._isMySeat = false;
+			this._isD = false;
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwy(false);
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwy(false);
+			}
+		}
+
+		internal void ResetRound()
+		{
+			if (this._data != null && !string.IsNullOrEmpty(this._data.playerid))
+			{
+				this._data.isPlaying = false;
+				this._data.cardCount = 0;
+				this._data.holeCards = new int[0];
+				// Missing-dice marks are cleared with null here, unlike ClearSeat, which uses an
+				// empty array.
+				this._data.notHaveDice = null;
+				this._data.playerAction = jp.enTPBetState_WAIT;
+			}
+			this._isD = false;
+			this._isRobot = false;
+			this.Refresh();
+		}
+
+		internal void SetChairStatus(GAPLEProto.ChairStatus a)
+		{
+			if (a != null)
+			{
+				this._data = a;
+				this.Refresh();
+				return;
+			}
+		}
+
+		internal void SetTotalJettonValue(long a)
+		{
+			this._data.totalJetton = a;
+		}
+
+		internal void SetCardCount(int a)
+		{
+			if (this.m_CardScpH != null)
+			{
+				this.m_CardScpH.gve(a);
+			}
+			if (this.m_CardScpV != null)
+			{
+				this.m_CardScpV.gve(a);
+			}
+			this._data.cardCount = a;
+		}
+
+		private void SetHoleCards(int[] a)
+		{
+			if (a != null)
+			{
+				// A null hand keeps the old card count while the hole cards become null.
+				this._data.cardCount = a.Length;
+			}
+			this._data.holeCards = a;
+		}
+
+		internal void UpdateHoleCards(int[] a)
+		{
+			this.SetHoleCards(a);
+			this.RefreshMyCards();
+		}
+
+		internal void DealCard(int dice, Transform[] cardPosTF)
+		{
+			// Earlier flight tweens are killed without completing, so their count updates never
+			// run; the list is not cleared here and keeps growing until StopAllEffects.
+			this._flycardTwLst.ForEach(delegate(Tweener e)
+			{
+				e.Kill(false);
+			});
+			if (this.m_CardScpH != null)
+			{
+				this.FlyCard(this.m_CardScpH, dice, cardPosTF[0]);
+			}
+			if (this.m_CardScpV != null)
+			{
+				this.FlyCard(this.m_CardScpV, dice, cardPosTF[1]);
+			}
+		}
+
+		private void FlyCard(UIGame42PlayerCard cardUI, int index, Transform toParentTF)
+		{
+			// Only my own seat has face-up cards indexed by position; other seats fly a generic
+			// back card, so the index there only feeds the card count.
+			UIGame42Card card = (!this._isMySeat) ? cardUI.gvi() : cardUI.gvh(index);
+			if (!(card == null))
+			{
+				// The card is parented under the target just long enough to zero its local
+				// transform, then returned to its own parent, so it keeps the target's world pose
+				// as the start point of the flight.
+				Transform parent = card.transform.parent;
+				card.transform.SetParent(toParentTF);
+				card.transform.localPosition = Vector3.zero;
+				card.transform.localRotation = Quaternion.identity;
+				card.transform.localScale = Vector3.one;
+				card.transform.SetParent(parent);
+				card.gameObject.SetActive(true);
+				// Starting scale is 0.6 in world terms, divided by the parent's x scale; with a
+				// parent scale of 1.2 the local scale becomes 0.5.
+				card.transform.localScale = Vector3.one * 0.6f / card.transform.parent.localScale.x;
+				this._flycardTwLst.Add(card.transform.DOLocalMove(Vector3.zero, 0.12f, false));
+				this._flycardTwLst.Add(card.transform.DORotate(Vector3.zero, 0.12f));
+				// Each dealt card counts as card number index + 1, so the dice index passed in
+				// must be the zero-based position of this card in the deal.
+				this._flycardTwLst.Add(card.transform.DOScale(Vector3.one, 0.12f).OnComplete(delegate ()
+				{
+					this.SetCardCount(index + 1);
+					cardUI.gvj();
+					cardUI.gva(index + 1);
+				}
+				));
+			}
+		}
+
+		internal void SetTotalJetton(long a, bool showEffect)
+		{
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwk(a, showEffect);
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwk(a, showEffect);
+			}
+			this._data.totalJetton = a;
+		}
+
+		internal void ShowJettonChange(long a)
+		{
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwq(a);
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwq(a);
+			}
+		}
+
+		internal void ShowTalk(bool a, string str)
+		{
+			if (this.m_TalkScpH != null)
+			{
+				this.m_TalkScpH.gvz(a, str, UIGame42ResHelper.gxq().gxt());
+			}
+			if (this.m_TalkScpV != null)
+			{
+				this.m_TalkScpV.gvz(a, str, UIGame42ResHelper.gxq().gxt());
+			}
+		}
+
+		internal void SetMissingDice(int[] a)
+		{
+			if (this.m_LackScpH != null)
+			{
+				this.m_LackScpH.gvx(a);
+			}
+			if (this.m_LackScpV != null)
+			{
+				this.m_LackScpV.gvx(a);
+			}
+			this._data.notHaveDice = a;
+		}
+
+		internal void RevealCards(int[] dice)
+		{
+			if (this.IsMySeat())
+			{
+				if (this.m_CardScpH != null)
+				{
+					this.m_CardScpH.gvl(false, -1, -1);
+				}
+				if (this.m_CardScpV != null)
+				{
+					this.m_CardScpV.gvl(false, -1, -1);
+				}
+			}
+			else
+			{
+				if (this.m_CardScpH != null)
+				{
+					this.m_CardScpH.gvm(dice);
+				}
+				if (this.m_CardScpV != null)
+				{
+					this.m_CardScpV.gvm(dice);
+				}
+			}
+		}
+
+		internal void ShowResultMark()
+		{
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gxc(true);
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gxc(true);
+			}
+		}
+
+		internal void StartCountdown(int remainTime, int totalTime)
+		{
+			// Killing with complete = true runs the previous countdown's OnComplete first, which
+			// resets the timer bars and stops the last-seconds sound before the new one starts.
+			if (this._countdownTw != null)
+			{
+				TweenExtensions.Kill(this._countdownTw, true);
+				this._countdownTw = null;
+			}
+			if (this.m_CardScpH != null)
+			{
+				this.m_CardScpH.gvr();
+			}
+			if (this.m_CardScpV != null)
+			{
+				this.m_CardScpV.gvr();
+			}
+			// Both times are passed through the same conversion, so the tween and the bar ratio
+			// work in the same unit.
+			float total = oi.heo(totalTime);
+			float remaining = oi.heo(remainTime);
+			bool imminent = false;
+			// The tween drives remaining from its start value down to zero linearly, so its
+			// duration equals the remaining time itself.
+			this._countdownTw = DOTween.To(() => remaining, delegate (float value)
+			{
+				remaining = value;
+				if (this.m_UIScpH != null)
+				{
+					this.m_UIScpH.gxb(remaining, total);
+				}
+				if (this.m_UIScpV != null)
+				{
+					this.m_UIScpV.gxb(remaining, total);
+				}
+				// The warning sound fires once per countdown when three or fewer remain; a
+				// countdown that starts at or below three plays it on the first update.
+				if (remaining <= 3f && !imminent)
+				{
+					imminent = true;
+					LMMonoSingleton<SoundManager>.GetInstance().cbo(LMMonoSingleton<Game42LocManager>.GetInstance().hec(br.PLAYER_LAST5S));
+				}
+			}, 0f, remaining).OnComplete(delegate ()
+			{
+				if (this.m_UIScpH != null)
+				{
+					this.m_UIScpH.gxb(0f, 0f);
+				}
+				if (this.m_UIScpV != null)
+				{
+					this.m_UIScpV.gxb(0f, 0f);
+				}
+				if (this.m_CardScpH != null)
+				{
+					this.m_CardScpH.gvq();
+					this.m_CardScpH.gvs();
+				}
+				if (this.m_CardScpV != null)
+				{
+					this.m_CardScpV.gvq();
+					this.m_CardScpV.gvs();
+				}
+				LMMonoSingleton<SoundManager>.GetInstance().cbp(LMMonoSingleton<Game42LocManager>.GetInstance().hec(br.PLAYER_LAST5S));
+			}).SetEase(Ease.Linear);
+		}
+
+		internal void ClearCards()
+		{
+			int[] a = new int[0];
+			if (this.m_CardScpH != null)
+			{
+				this.m_CardScpH.guz(a);
+			}
+			if (this.m_CardScpV != null)
+			{
+				this.m_CardScpV.guz(a);
+			}
+		}
+
+		internal void RemoveCard(int traceIndex)
+		{
+			// The index is taken before removal because the card views address cards by position
+			// in the display list, not by card value.
+			int index = this._cardDisplayLst.FindIndex((int c) => c == traceIndex);
+			if (index != -1)
+			{
+				this._cardDisplayLst.Remove(traceIndex);
+				// Hole cards are rebuilt from the display list so the order the player arranged is
+				// kept.
+				this._data.holeCards = this._cardDisplayLst.ToArray();
+				if (this.m_CardScpH != null)
+				{
+					this.m_CardScpH.gvf(index);
+				}
+				if (this.m_CardScpV != null)
+				{
+					this.m_CardScpV.gvf(index);
+				}
+			}
+		}
+
+		internal void SetCardsPlayable(bool enable, int min, int max)
+		{
+			if(this._isMySeat)
+			{
+                if (this.m_CardScpH != null)
+                {
+                    this.m_CardScpH.gvl(enable, min, max);
+                }
+                if (this.m_CardScpV != null)
+                {
+                    this.m_CardScpV.gvl(enable, min, max);
+                }
+            }
+		}
+
+        internal void SetWillLobby(bool a)
+        {
+            this._data.willLobby = a;
+            if (this.m_UIScpH != null)
+            {
+                this.m_UIScpH.gww(a);
+            }
+            if (this.m_UIScpV != null)
+            {
+                this.m_UIScpV.gww(a);
+            }
+        }
+
+        internal void SetWillStandUp(bool a)
+        {
+            this._data.willStandUp = a;
+            if (this.m_UIScpH != null)
+            {
+                this.m_UIScpH.gwx(a);
+            }
+            if (this.m_UIScpV != null)
+            {
+                this.m_UIScpV.gwx(a);
+            }
+        }
+
+		internal void HideJettonChange()
+		{
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwp();
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwp();
+			}
+		}
+
+        internal void RefreshPage(UIWhirlScp.a sdSch)
+		{
+			// Only the child for the layout now shown is refreshed.
+			if (this.m_UIScpH != null && sdSch == UIWhirlScp.a.Horizontal)
+			{
+				this.m_UIScpH.gwo();
+			}
+			if (this.m_UIScpV != null && sdSch == UIWhirlScp.a.Vertical)
+			{
+				this.m_UIScpV.gwo();
+			}
+		}
+
+		internal void RefreshCardLayout(UIWhirlScp.a page)
+		{
+			if (page == UIWhirlScp.a.Horizontal)
+			{
+				// Unlike the other methods, this one assumes the card view for the chosen layout
+				// is assigned.
+				this.m_CardScpH.gul();
+				return;
+			}
+			this.m_CardScpV.gul();
+
+		}
+
+		internal void ShowPlayerUI()
+		{
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gameObject.SetActive(true);
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gameObject.SetActive(true);
+			}
+		}
+
+		internal void HidePlayerUI()
+		{
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gameObject.SetActive(false);
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gameObject.SetActive(false);
+			}
+		}
+
+		internal Transform[] GetChipTargets()
+		{
+			Transform[] array = new Transform[2];
+			if (this.m_UIScpH != null)
+			{
+				array[0] = this.m_UIScpH.gwg();
+			}
+			else
+			{
+				array[0] = null;
+			}
+			if (this.m_UIScpV != null)
+			{
+				array[1] = this.m_UIScpV.gwg();
+			}
+			else
+			{
+				array[1] = null;
+			}
+			return array;
+		}
+
+		internal float FlyChips(Transform[] ganPTF)
+		{
+			if (this._flychipsSeq != null)
+			{
+				this._flychipsSeq.Kill(false);
+			}
+			this._flychipsSeq = DOTween.Sequence();
+			// Chips fly for two time units, each chip starting 0.08 later than the previous one.
+			float num = 2f;
+			float num2 = 0.08f;
+			Ease ease = Ease.InOutQuint;
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwm();
+				Image[] array = this.m_UIScpH.gwl();
+				for (int i = 0; i < array.Length; i++)
+				{
+					array[i].rectTransform.anchoredPosition = Vector3.zero;
+					this._flychipsSeq.Insert((float)i * num2, array[i].rectTransform.DOMove(ganPTF[0].position, num, false).SetEase(ease));
+				}
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwm();
+				Image[] array2 = this.m_UIScpV.gwl();
+				for (int j = 0; j < array2.Length; j++)
+				{
+					array2[j].rectTransform.anchoredPosition = Vector3.zero;
+					this._flychipsSeq.Insert((float)j * num2, array2[j].rectTransform.DOMove(ganPTF[1].position, num, false).SetEase(ease));
+				}
+			}
+			this._flychipsSeq.OnComplete(this.OnChipsFlyComplete);
+			// The returned wait is 0.4 shorter than the flight, so callers can start the next step
+			// slightly before the chips land.
+			return num - 0.4f;
+		}
+
+		private void OnChipsFlyComplete()
+		{
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwn();
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwn();
+			}
+			// Clearing the field lets WaitForChipsFly return after one frame once the flight is
+			// over.
+			this._flychipsSeq = null;
+		}
+
+		internal UIGame42Card[] GetCardViews(int pb)
+		{
+			UIGame42Card[] array = new UIGame42Card[2];
+			// Other seats always map to the single back-card view; for my seat a card missing from
+			// the display list yields null views.
+			int listIndex = (!this._isMySeat) ? 0 : this._cardDisplayLst.FindIndex((int e) => e == pb);
+			if (this.m_CardScpH != null)
+			{
+				array[0] = (((!this._isMySeat) ? this.m_CardScpH.gvi() : ((listIndex != -1) ? this.m_CardScpH.gvh(listIndex) : null)));
+			}
+			else
+			{
+				array[0] = null;
+			}
+			if (this.m_CardScpV != null)
+			{
+				array[1] = (((!this._isMySeat) ? this.m_CardScpV.gvi() : ((listIndex != -1) ? this.m_CardScpV.gvh(listIndex) : null)));
+			}
+			else
+			{
+				array[1] = null;
+			}
+			return array;
+		}
+
+		internal IEnumerator PlayCardShine(int[] cardArray)
+		{
+			yield return null;
+			Sprite[] frames = UIGame42ResHelper.gxq().gxu();
+			int head = 0;
+			// A window of frames.Length cards walks across the hand: head is the newest card, tail
+			// the oldest, and card i shows frame head - i. With four frames and three cards, tail
+			// starts at -3 and the loop runs seven steps until the last card has passed every
+			// frame.
+			int tail = -frames.Length + 1;
+			while (tail <= cardArray.Length)
+			{
+				for (int i = tail; i <= head; i++)
+				{
+					// Negative positions belong to the window before it reaches the first card and
+					// are skipped.
+					if (i >= 0)
+					{
+						if (this.m_CardScpH != null)
+						{
+							this.m_CardScpH.gvp(i, frames[head - i]);
+						}
+						if (this.m_CardScpV != null)
+						{
+							this.m_CardScpV.gvp(i, frames[head - i]);
+						}
+					}
+				}
+				if (this.m_CardScpH != null)
+				{
+					this.m_CardScpH.gvo(tail);
+					this.m_CardScpH.gvb(tail);
+				}
+				if (this.m_CardScpV != null)
+				{
+					this.m_CardScpV.gvo(tail);
+					this.m_CardScpV.gvb(tail);
+				}
+				head++;
+				tail++;
+				yield return new WaitForSeconds(0.02f);
+			}
+		}
+
+		internal IEnumerator WaitForChipsFly()
+		{
+			if (this._flychipsSeq != null)
+			{
+				yield return this._flychipsSeq.WaitForCompletion();
+			}
+			else
+			{
+				yield return null;
+			}
+		}
+
+		private void SyncCardDisplayList(int[] newHoleCards)
+		{
+			// The display list is replaced only when the set of cards changes; same cards in
+			// another order keep the player's arrangement.
+			if (newHoleCards.Length != this._cardDisplayLst.Count)
+			{
+				this._cardDisplayLst.Clear();
+				this._cardDisplayLst.AddRange(newHoleCards);
+			}
+			else
+			{
+				// The Contains check ignores duplicates, so a hand with a repeated value can match
+				// a different list of the same length.
+				for (int i = 0; i < newHoleCards.Length; i++)
+				{
+					if (!this._cardDisplayLst.Contains(newHoleCards[i]))
+					{
+						this._cardDisplayLst.Clear();
+						this._cardDisplayLst.AddRange(newHoleCards);
+						break;
+					}
+				}
+			}
+		}
+
+		internal void SetDisplayMode(int md)
+		{
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwi(md);
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwi(md);
+			}
+		}
+
+		internal void RefreshMyCards()
+		{
+			if (this._isMySeat)
+			{
+				this.SyncCardDisplayList(this._data.holeCards);
+				if (this.m_CardScpH != null)
+				{
+					this.m_CardScpH.guy(this._isMySeat, this._data.isPlaying);
+					this.m_CardScpH.guz(this._cardDisplayLst.ToArray());
+					this.m_CardScpH.gvc(this._data.cardCount);
+					this.m_CardScpH.gvg();
+				}
+				if (this.m_CardScpV != null)
+				{
+					this.m_CardScpV.guy(this._isMySeat, this._data.isPlaying);
+					this.m_CardScpV.guz(this._cardDisplayLst.ToArray());
+					this.m_CardScpV.gvc(this._data.cardCount);
+					this.m_CardScpV.gvg();
+				}
+			}
+		}
+
+		internal int[] GetDisplayCards()
+		{
+			return this._cardDisplayLst.ToArray();
+		}
+
+		internal void SetDealer(bool a)
+		{
+			this._isD = a;
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwt(a);
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwt(a);
+			}
+		}
+
+		internal void SetTurnMark(bool a)
+		{
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwv(a);
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwv(a);
+			}
+		}
+
+		internal void StopAllEffects()
+		{
+			if (this._countdownTw != null)
+			{
+				TweenExtensions.Kill(this._countdownTw, false);
+				this._countdownTw = null;
+			}
+			this._flycardTwLst.ForEach(delegate(Tweener e)
+			{
+				e.Kill(false);
+			});
+			this._flycardTwLst.Clear();
+			if (this._flychipsSeq != null)
+			{
+				this._flychipsSeq.Kill(false);
+				this._flychipsSeq = null;
+			}
+			if (this.m_CardScpH != null)
+			{
+				this.m_CardScpH.gux();
+				this.m_CardScpH.gvj();
+				this.m_CardScpH.gvs();
+				// Seven is passed as the shine position, beyond any tail the shine coroutine
+				// leaves behind.
+				this.m_CardScpH.gvo(7);
+				// The card count is restored from the display list, undoing counts set by
+				// interrupted deal flights.
+				this.m_CardScpH.gve(this._cardDisplayLst.Count);
+			}
+			if (this.m_CardScpV != null)
+			{
+				this.m_CardScpV.gux();
+				this.m_CardScpV.gvj();
+				this.m_CardScpV.gvs();
+				this.m_CardScpV.gvo(7);
+				this.m_CardScpV.gve(this._cardDisplayLst.Count);
+			}
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwf();
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwf();
+			}
+		}
+
+		internal void SetCardsInteractable(bool enable)
+		{
+			if (this.m_CardScpH != null)
+			{
+				this.m_CardScpH.gvd(enable);
+			}
+			if (this.m_CardScpV != null)
+			{
+				this.m_CardScpV.gvd(enable);
+			}
+		}
+
+		internal void Refresh()
+		{
+			this.ResetUIState();
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwy(this._data.bIsSet);
+				this.m_UIScpH.gwz(this._isMySeat);
+				if (this._data.bIsSet)
+				{
+					this.m_UIScpH.gwh(this._data.playerNickName);
+					this.m_UIScpH.gwj(this._data.totalJetton);
+					this.m_UIScpH.gxa(!this._data.isPlaying && this._isMySeat);
+					// Players sitting out the round get a gray avatar.
+					Color imgColor = (!this._data.isPlaying) ? Color.gray : Color.white;
+					Sprite headIconSpr = mt.bax(this._headIcon);
+					this.m_UIScpH.gwr(headIconSpr, imgColor);
+				}
+				this.m_UIScpH.gxb(0f, 0f);
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwy(this._data.bIsSet);
+				this.m_UIScpV.gwz(this._isMySeat);
+				if (this._data.bIsSet)
+				{
+					this.m_UIScpV.gwh(this._data.playerNickName);
+					this.m_UIScpV.gwj(this._data.totalJetton);
+					this.m_UIScpV.gxa(!this._data.isPlaying && this._isMySeat);
+					Color imgColor2 = (!this._data.isPlaying) ? Color.gray : Color.white;
+					Sprite headIconSpr2 = mt.bax(this._headIcon);
+					this.m_UIScpV.gwr(headIconSpr2, imgColor2);
+				}
+				this.m_UIScpV.gxb(0f, 0f);
+			}
+			// My cards are rebuilt first; the card count calls after it then apply to every seat.
+			this.RefreshMyCards();
+			if (this.m_CardScpH != null)
+			{
+				this.m_CardScpH.guy(this._isMySeat, this._data.isPlaying);
+				this.m_CardScpH.gve(this._data.cardCount);
+			}
+			if (this.m_CardScpV != null)
+			{
+				this.m_CardScpV.guy(this._isMySeat, this._data.isPlaying);
+				this.m_CardScpV.gve(this._data.cardCount);
+			}
+			if (this.m_LackScpH != null)
+			{
+				this.m_LackScpH.gvx(this._data.notHaveDice);
+			}
+			if (this.m_LackScpV != null)
+			{
+				this.m_LackScpV.gvx(this._data.notHaveDice);
+			}
+		}
+
+		internal void ResetUIState()
+		{
+			// Refresh and ResetUIState restart the countdown with zero time, which ends it at once
+			// and clears the bars and the warning sound.
+			this.StartCountdown(0, 0);
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwt(this._isD);
+				this.m_UIScpH.gws(Color.white);
+				this.m_UIScpH.gwu(this._isRobot, this._isMySeat);
+				this.m_UIScpH.gwv(false);
+				this.m_UIScpH.gxc(false);
+				this.m_UIScpH.gww(this._data.willLobby);
+				this.m_UIScpH.gwx(this._data.willStandUp);
+				this.m_UIScpH.gwn();
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwt(this._isD);
+				this.m_UIScpV.gws(Color.white);
+				this.m_UIScpV.gwu(this._isRobot, this._isMySeat);
+				this.m_UIScpV.gwv(false);
+				this.m_UIScpV.gxc(false);
+				this.m_UIScpV.gww(this._data.willLobby);
+				this.m_UIScpV.gwx(this._data.willStandUp);
+				this.m_UIScpV.gwn();
+			}
+			this.ClearCards();
+			this.SetCardsInteractable(true);
+			if (this.m_CardScpH != null)
+			{
+				this.m_CardScpH.gvn();
+				this.m_CardScpH.gvq();
+			}
+			if (this.m_CardScpV != null)
+			{
+				this.m_CardScpV.gvn();
+				this.m_CardScpV.gvq();
+			}
+		}
+
+		internal void SetRobot(bool a)
+		{
+			this._isRobot = a;
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.gwu(a, this._isMySeat);
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.gwu(a, this._isMySeat);
+			}
+		}
+
+		private void OnHeadClicked()
+		{
+			UIGame42ProfilePage.gxf(this._headIcon, this._data.playerNickName, this._data.totalJetton, this._data.allPacketJetton, this._isMySeat);
+		}
+
+		private void OnNoSeatClicked()
+		{
+			// The leading 1 is passed through unchanged with this seat's chair id, which is -1
+			// when no seat data is set.
+			UIGame42Root.gyu().hai(1, this.GetChairId());
+		}
+
+		private void Start()
+		{
+			if (this.m_UIScpH != null)
+			{
+				this.m_UIScpH.onHeadBtnClick += this.OnHeadClicked;
+				this.m_UIScpH.onNoSeatBtnClick += this.OnNoSeatClicked;
+			}
+			if (this.m_UIScpV != null)
+			{
+				this.m_UIScpV.onHeadBtnClick += this.OnHeadClicked;
+				this.m_UIScpV.onNoSeatBtnClick += this.OnNoSeatClicked;
+			}
+			if (this.m_CardScpH != null)
+			{
+				// Each card view is told which layout it serves before any card is shown.
+				this.m_CardScpH.Init(UIWhirlScp.a.Horizontal);
+				this.m_CardScpH.onDragEndCardSync += this.OnCardsDragEnd;
+			}
+			if (this.m_CardScpV != null)
+			{
+				this.m_CardScpV.Init(UIWhirlScp.a.Vertical);
+				this.m_CardScpV.onDragEndCardSync += this.OnCardsDragEnd;
+			}
+		}
+
+		private void OnCardsDragEnd(int[] newHoleCards)
+		{
+			// Clearing first forces SyncCardDisplayList to adopt the dragged order, since the same
+			// cards in a new order would otherwise be ignored.
+			this._cardDisplayLst.Clear();
+			this.SetHoleCards(newHoleCards);
+			this.RefreshMyCards();
+			if (this.m_CardScpH != null)
+			{
+				this.m_CardScpH.gvk();
+			}
+			if (this.m_CardScpV != null)
+			{
+				this.m_CardScpV.gvk();
+			}
+		}
+	}
+}

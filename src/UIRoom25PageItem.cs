@@ -112,7 +112,7 @@ public class UIRoom25PageItem : MonoBehaviour
 	#region UI Event Functions
 	private void ClickView()
 	{
-		LMMonoSingleton<SoundManager>.GetInstance().PlaySound(LMMonoSingleton<LocManager>.GetInstance().GetStringData(LocKeyType.NostrumGems_GAME_BTN));
+		LMMonoSingleton<SoundManager>.GetInstance().PlaySoundPath(LMMonoSingleton<LocManager>.GetInstance().GetStringData(LocKeyType.NostrumGems_GAME_BTN));
 
 		// Both buttons send the same join request for this room.
 		LMMonoSingleton<LobbyManager>.GetInstance().SendJoinRoom(mGameId.ToString(), mRoomId.ToString(), -1L);

@@ -203,11 +203,11 @@ namespace Game42
 			this.SetRobot(false);
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwy(false);
+				this.m_UIScpH.SetSitdown(false);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwy(false);
+				this.m_UIScpV.SetSitdown(false);
 			}
 		}
 
@@ -219,11 +219,11 @@ namespace Game42
 			this._isD = false;
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwy(false);
+				this.m_UIScpH.SetSitdown(false);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwy(false);
+				this.m_UIScpV.SetSitdown(false);
 			}
 		}
 
@@ -344,11 +344,11 @@ namespace Game42
 		{
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwk(a, showEffect);
+				this.m_UIScpH.JumpChips(a, showEffect);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwk(a, showEffect);
+				this.m_UIScpV.JumpChips(a, showEffect);
 			}
 			this._data.totalJetton = a;
 		}
@@ -357,11 +357,11 @@ namespace Game42
 		{
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwq(a);
+				this.m_UIScpH.ShowWinChips(a);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwq(a);
+				this.m_UIScpV.ShowWinChips(a);
 			}
 		}
 
@@ -420,11 +420,11 @@ namespace Game42
 		{
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gxc(true);
+				this.m_UIScpH.ShowWinTip(true);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gxc(true);
+				this.m_UIScpV.ShowWinTip(true);
 			}
 		}
 
@@ -457,28 +457,28 @@ namespace Game42
 				remaining = value;
 				if (this.m_UIScpH != null)
 				{
-					this.m_UIScpH.gxb(remaining, total);
+					this.m_UIScpH.SetCountdown(remaining, total);
 				}
 				if (this.m_UIScpV != null)
 				{
-					this.m_UIScpV.gxb(remaining, total);
+					this.m_UIScpV.SetCountdown(remaining, total);
 				}
 				// The warning sound fires once per countdown when three or fewer remain; a
 				// countdown that starts at or below three plays it on the first update.
 				if (remaining <= 3f && !imminent)
 				{
 					imminent = true;
-					LMMonoSingleton<SoundManager>.GetInstance().cbo(LMMonoSingleton<Game42LocManager>.GetInstance().hec(br.PLAYER_LAST5S));
+					LMMonoSingleton<SoundManager>.GetInstance().PlaySoundPath(LMMonoSingleton<Game42LocManager>.GetInstance().GetSE_Path(SeCode.PLAYER_LAST5S));
 				}
 			}, 0f, remaining).OnComplete(delegate ()
 			{
 				if (this.m_UIScpH != null)
 				{
-					this.m_UIScpH.gxb(0f, 0f);
+					this.m_UIScpH.SetCountdown(0f, 0f);
 				}
 				if (this.m_UIScpV != null)
 				{
-					this.m_UIScpV.gxb(0f, 0f);
+					this.m_UIScpV.SetCountdown(0f, 0f);
 				}
 				if (this.m_CardScpH != null)
 				{
@@ -490,7 +490,7 @@ namespace Game42
 					this.m_CardScpV.gvq();
 					this.m_CardScpV.gvs();
 				}
-				LMMonoSingleton<SoundManager>.GetInstance().cbp(LMMonoSingleton<Game42LocManager>.GetInstance().hec(br.PLAYER_LAST5S));
+				LMMonoSingleton<SoundManager>.GetInstance().cbp(LMMonoSingleton<Game42LocManager>.GetInstance().GetSE_Path(SeCode.PLAYER_LAST5S));
 			}).SetEase(Ease.Linear);
 		}
 
@@ -549,11 +549,11 @@ namespace Game42
             this._data.willLobby = a;
             if (this.m_UIScpH != null)
             {
-                this.m_UIScpH.gww(a);
+                this.m_UIScpH.SetWillLobby(a);
             }
             if (this.m_UIScpV != null)
             {
-                this.m_UIScpV.gww(a);
+                this.m_UIScpV.SetWillLobby(a);
             }
         }
 
@@ -562,11 +562,11 @@ namespace Game42
             this._data.willStandUp = a;
             if (this.m_UIScpH != null)
             {
-                this.m_UIScpH.gwx(a);
+                this.m_UIScpH.SetWillStandup(a);
             }
             if (this.m_UIScpV != null)
             {
-                this.m_UIScpV.gwx(a);
+                this.m_UIScpV.SetWillStandup(a);
             }
         }
 
@@ -574,11 +574,11 @@ namespace Game42
 		{
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwp();
+				this.m_UIScpH.StopHeadExplosion();
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwp();
+				this.m_UIScpV.StopHeadExplosion();
 			}
 		}
 
@@ -587,11 +587,11 @@ namespace Game42
 			// Only the child for the layout now shown is refreshed.
 			if (this.m_UIScpH != null && sdSch == UIWhirlScp.a.Horizontal)
 			{
-				this.m_UIScpH.gwo();
+				this.m_UIScpH.PlayHeadExplosion();
 			}
 			if (this.m_UIScpV != null && sdSch == UIWhirlScp.a.Vertical)
 			{
-				this.m_UIScpV.gwo();
+				this.m_UIScpV.PlayHeadExplosion();
 			}
 		}
 
@@ -637,7 +637,7 @@ namespace Game42
 			Transform[] array = new Transform[2];
 			if (this.m_UIScpH != null)
 			{
-				array[0] = this.m_UIScpH.gwg();
+				array[0] = this.m_UIScpH.GetTransform();
 			}
 			else
 			{
@@ -645,7 +645,7 @@ namespace Game42
 			}
 			if (this.m_UIScpV != null)
 			{
-				array[1] = this.m_UIScpV.gwg();
+				array[1] = this.m_UIScpV.GetTransform();
 			}
 			else
 			{
@@ -667,8 +667,8 @@ namespace Game42
 			Ease ease = Ease.InOutQuint;
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwm();
-				Image[] array = this.m_UIScpH.gwl();
+				this.m_UIScpH.PlayFlyChips();
+				Image[] array = this.m_UIScpH.GetFlyChips();
 				for (int i = 0; i < array.Length; i++)
 				{
 					array[i].rectTransform.anchoredPosition = Vector3.zero;
@@ -677,8 +677,8 @@ namespace Game42
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwm();
-				Image[] array2 = this.m_UIScpV.gwl();
+				this.m_UIScpV.PlayFlyChips();
+				Image[] array2 = this.m_UIScpV.GetFlyChips();
 				for (int j = 0; j < array2.Length; j++)
 				{
 					array2[j].rectTransform.anchoredPosition = Vector3.zero;
@@ -695,11 +695,11 @@ namespace Game42
 		{
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwn();
+				this.m_UIScpH.HideFlyChips();
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwn();
+				this.m_UIScpV.HideFlyChips();
 			}
 			// Clearing the field lets WaitForChipsFly return after one frame once the flight is
 			// over.
@@ -816,11 +816,11 @@ namespace Game42
 		{
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwi(md);
+				this.m_UIScpH.SetSeatNum(md);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwi(md);
+				this.m_UIScpV.SetSeatNum(md);
 			}
 		}
 
@@ -856,11 +856,11 @@ namespace Game42
 			this._isD = a;
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwt(a);
+				this.m_UIScpH.SetDealer(a);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwt(a);
+				this.m_UIScpV.SetDealer(a);
 			}
 		}
 
@@ -868,11 +868,11 @@ namespace Game42
 		{
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwv(a);
+				this.m_UIScpH.ShowPass(a);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwv(a);
+				this.m_UIScpV.ShowPass(a);
 			}
 		}
 
@@ -915,11 +915,11 @@ namespace Game42
 			}
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwf();
+				this.m_UIScpH.StopAllEffects();
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwf();
+				this.m_UIScpV.StopAllEffects();
 			}
 		}
 
@@ -940,34 +940,34 @@ namespace Game42
 			this.ResetUIState();
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwy(this._data.bIsSet);
-				this.m_UIScpH.gwz(this._isMySeat);
+				this.m_UIScpH.SetSitdown(this._data.bIsSet);
+				this.m_UIScpH.SetMySeatLayout(this._isMySeat);
 				if (this._data.bIsSet)
 				{
-					this.m_UIScpH.gwh(this._data.playerNickName);
-					this.m_UIScpH.gwj(this._data.totalJetton);
-					this.m_UIScpH.gxa(!this._data.isPlaying && this._isMySeat);
+					this.m_UIScpH.SetNickname(this._data.playerNickName);
+					this.m_UIScpH.SetChips(this._data.totalJetton);
+					this.m_UIScpH.SetWaiting(!this._data.isPlaying && this._isMySeat);
 					// Players sitting out the round get a gray avatar.
 					Color imgColor = (!this._data.isPlaying) ? Color.gray : Color.white;
 					Sprite headIconSpr = mt.bax(this._headIcon);
-					this.m_UIScpH.gwr(headIconSpr, imgColor);
+					this.m_UIScpH.SetHead(headIconSpr, imgColor);
 				}
-				this.m_UIScpH.gxb(0f, 0f);
+				this.m_UIScpH.SetCountdown(0f, 0f);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwy(this._data.bIsSet);
-				this.m_UIScpV.gwz(this._isMySeat);
+				this.m_UIScpV.SetSitdown(this._data.bIsSet);
+				this.m_UIScpV.SetMySeatLayout(this._isMySeat);
 				if (this._data.bIsSet)
 				{
-					this.m_UIScpV.gwh(this._data.playerNickName);
-					this.m_UIScpV.gwj(this._data.totalJetton);
-					this.m_UIScpV.gxa(!this._data.isPlaying && this._isMySeat);
+					this.m_UIScpV.SetNickname(this._data.playerNickName);
+					this.m_UIScpV.SetChips(this._data.totalJetton);
+					this.m_UIScpV.SetWaiting(!this._data.isPlaying && this._isMySeat);
 					Color imgColor2 = (!this._data.isPlaying) ? Color.gray : Color.white;
 					Sprite headIconSpr2 = mt.bax(this._headIcon);
-					this.m_UIScpV.gwr(headIconSpr2, imgColor2);
+					this.m_UIScpV.SetHead(headIconSpr2, imgColor2);
 				}
-				this.m_UIScpV.gxb(0f, 0f);
+				this.m_UIScpV.SetCountdown(0f, 0f);
 			}
 			// My cards are rebuilt first; the card count calls after it then apply to every seat.
 			this.RefreshMyCards();
@@ -998,25 +998,25 @@ namespace Game42
 			this.StartCountdown(0, 0);
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwt(this._isD);
-				this.m_UIScpH.gws(Color.white);
-				this.m_UIScpH.gwu(this._isRobot, this._isMySeat);
-				this.m_UIScpH.gwv(false);
-				this.m_UIScpH.gxc(false);
-				this.m_UIScpH.gww(this._data.willLobby);
-				this.m_UIScpH.gwx(this._data.willStandUp);
-				this.m_UIScpH.gwn();
+				this.m_UIScpH.SetDealer(this._isD);
+				this.m_UIScpH.SetHeadColor(Color.white);
+				this.m_UIScpH.SetRobot(this._isRobot, this._isMySeat);
+				this.m_UIScpH.ShowPass(false);
+				this.m_UIScpH.ShowWinTip(false);
+				this.m_UIScpH.SetWillLobby(this._data.willLobby);
+				this.m_UIScpH.SetWillStandup(this._data.willStandUp);
+				this.m_UIScpH.HideFlyChips();
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwt(this._isD);
-				this.m_UIScpV.gws(Color.white);
-				this.m_UIScpV.gwu(this._isRobot, this._isMySeat);
-				this.m_UIScpV.gwv(false);
-				this.m_UIScpV.gxc(false);
-				this.m_UIScpV.gww(this._data.willLobby);
-				this.m_UIScpV.gwx(this._data.willStandUp);
-				this.m_UIScpV.gwn();
+				this.m_UIScpV.SetDealer(this._isD);
+				this.m_UIScpV.SetHeadColor(Color.white);
+				this.m_UIScpV.SetRobot(this._isRobot, this._isMySeat);
+				this.m_UIScpV.ShowPass(false);
+				this.m_UIScpV.ShowWinTip(false);
+				this.m_UIScpV.SetWillLobby(this._data.willLobby);
+				this.m_UIScpV.SetWillStandup(this._data.willStandUp);
+				this.m_UIScpV.HideFlyChips();
 			}
 			this.ClearCards();
 			this.SetCardsInteractable(true);
@@ -1037,11 +1037,11 @@ namespace Game42
 			this._isRobot = a;
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.gwu(a, this._isMySeat);
+				this.m_UIScpH.SetRobot(a, this._isMySeat);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.gwu(a, this._isMySeat);
+				this.m_UIScpV.SetRobot(a, this._isMySeat);
 			}
 		}
 
@@ -1054,7 +1054,7 @@ namespace Game42
 		{
 			// The leading 1 is passed through unchanged with this seat's chair id, which is -1
 			// when no seat data is set.
-			UIGame42Root.gyu().hai(1, this.GetChairId());
+			UIGame42Root.GetInstance().hai(1, this.GetChairId());
 		}
 
 		private void Start()

@@ -63,10 +63,10 @@ namespace Game42
 
         private void OnDisable()
         {
-            // Only the horizontal button loses its listeners, so each enable adds one more
-            // OnCloseButtonClicked to the vertical button.
             if (m_RuleCloseButton != null)
                 m_RuleCloseButton.onClick.RemoveAllListeners();
+            if (m_RuleCloseButtonV != null)
+                m_RuleCloseButtonV.onClick.RemoveAllListeners();
         }
 
 
@@ -109,8 +109,8 @@ namespace Game42
 
         private void OnCloseButtonClicked()
         {
-            LMMonoSingleton<SoundManager>.GetInstance().cbo(LMMonoSingleton<Game42LocManager>.GetInstance()
-                .hec(br.UICLOSE));
+            LMMonoSingleton<SoundManager>.GetInstance().PlaySoundPath(LMMonoSingleton<Game42LocManager>.GetInstance()
+                .GetSE_Path(SeCode.UICLOSE));
 
             PlayCloseTween();
         }
@@ -211,7 +211,7 @@ namespace Game42
 
         void OnWhirlTypeChanged(UIWhirlScp.a type)
         {
-            if ( type== UIWhirlScp.a.Horizon)
+            if ( type== UIWhirlScp.a.Horizontal)
             {
                 
                 // Copies the page from the layout being left to the one being shown, so the reader

@@ -355,14 +355,14 @@ namespace PointGame
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
-                    mUIGame4PlayerPokerGame.SetPlayerPokerResult(index, type);
+                    mUIGame4PlayerPokerGame.SetPlayerPokerResult(type, index);
                 }
             }
             else if (mMode == PlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    mUIGame4PlayerPokerWatch.SetPlayerPokerResult(index, type);
+                    mUIGame4PlayerPokerWatch.SetPlayerPokerResult(type, index);
                 }
             }
         }
@@ -1572,12 +1572,11 @@ namespace PointGame
             if (mSitdownRootObj != null)
             {
                 mSitdownRootObj.gameObject.SetActive(true);
-                // Both branches enable the button, so the sitdown button is enabled whatever the
-                // coin balance. The comparison only decides which branch runs. mSitdownButton is
-                // not null-checked here even though its root object is.
+                // Below twice the poker-in the button is disabled. mSitdownButton is not
+                // null-checked here even though its root object is.
                 if (LMMonoSingleton<LoginManager>.GetInstance().GetLocalPlayer().coin < RootForPointGame.GetInstance().GetPokerIn() * 2)
                 {
-                    mSitdownButton.enabled = true;
+                    mSitdownButton.enabled = false;
                 }
                 else
                 {

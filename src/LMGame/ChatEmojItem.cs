@@ -1,0 +1,10 @@
+using System;
+
+namespace LMGame
+{
+	[Serializable]
+	public class ChatEmojItem
+	{
+		public string mEmojName;
+	}
+}

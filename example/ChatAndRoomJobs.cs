@@ -71,12 +71,6 @@ namespace Example
 
     public static class ChatAndRoomJobs
     {
-        // The room-enter data the server stand-in answers a join with.
-        public static void AddRoom(int roomId, string fixRoomPrivate)
-        {
-            GameServer.SetRoom(roomId.ToString(), "{\"gameid\":25,\"roomInfo\":{\"fixRoomPrivate\":" + System.Text.Json.JsonSerializer.Serialize(fixRoomPrivate) + "}}");
-        }
-
         public static void Run()
         {
             ChatScene chat = ChatScene.Build();
@@ -91,8 +85,8 @@ namespace Example
             chat.ItemButton.Click();
             Console.WriteLine("C1 tap after reopening: requests sent " + (GameServer.Requests.Count - before) + ", server got " + LastRequest());
 
-            AddRoom(101, "{\"minGold\":1000,\"maxGold\":20000}");
-            AddRoom(102, "{\"minGold\":5000,\"maxGold\":100000}");
+            Scene.AddRoom("101", 25, "{\"minGold\":1000,\"maxGold\":20000}");
+            Scene.AddRoom("102", 25, "{\"minGold\":5000,\"maxGold\":100000}");
             RoomItemScene open = RoomItemScene.Build();
             open.Item.SetData(25, new UIRoom25Page.Data { roomId = 101, isLock = false, roomName = "Gaple Santai" });
             Console.WriteLine("M1 open room: " + open.Shown());

@@ -30,7 +30,7 @@ namespace Example
             Game42Scene s = new Game42Scene();
             Transform table = Scene.Obj("Game42Table").transform;
             UIGame42ResHelper res = Scene.Add<UIGame42ResHelper>(Scene.Obj("ResHelper", table));
-            Fields(res, "m_EmojiSprites", Sprites("emoji_", 3), "m_CardShineFrames", Sprites("shine_", 4));
+            Scene.Set(res, "m_EmojiSprites", Sprites("emoji_", 3), "m_CardShineFrames", Sprites("shine_", 4));
             GameObject seatObj = Scene.Obj("Seat2", table);
             s.Seat = Scene.Add<UIGame42Player>(seatObj);
             s.H = Game42Layout.Build(s.Seat, "H", seatObj.transform);
@@ -40,7 +40,7 @@ namespace Example
             s.DealFrom[0].localPosition = new Vector3(0f, 300f, 0f);
             s.ChipsTo[1].localPosition = new Vector3(0f, 150f, 0f);
             s.Profile = Scene.Obj("UIGame42ProfilePage", Scene.PopupLayer().transform, false);
-            Fields(Scene.Add<UIGame42ProfilePage>(s.Profile), "m_HeadImg", s.ProfileHead = Scene.Image("Head", s.Profile.transform),
+            Scene.Set(Scene.Add<UIGame42ProfilePage>(s.Profile), "m_HeadImg", s.ProfileHead = Scene.Image("Head", s.Profile.transform),
                 "m_NicknameTxt", s.ProfileName = Scene.Text("Nickname", s.Profile.transform),
                 "m_ChipsTxt", s.ProfileChips = Scene.Text("Chips", s.Profile.transform),
                 "m_AllChipsTxt", s.ProfileAllChips = Scene.Text("AllChips", s.Profile.transform));
@@ -68,15 +68,6 @@ namespace Example
                 sprites[i] = Scene.Sprite(prefix + i);
             }
             return sprites;
-        }
-
-        // Sets serialized fields given as name, value pairs.
-        internal static void Fields(object target, params object[] pairs)
-        {
-            for (int i = 0; i < pairs.Length; i += 2)
-            {
-                Scene.Set(target, (string)pairs[i], pairs[i + 1]);
-            }
         }
     }
 
@@ -112,7 +103,7 @@ namespace Example
             l.CountdownRoot = Scene.Obj("Countdown", ui, false);
             UIGame42ImageText digits = Scene.Add<UIGame42ImageText>(Scene.Obj("Seconds", l.CountdownRoot.transform));
             l.Digits = new[] { Scene.Image("Digit0", digits.transform), Scene.Image("Digit1", digits.transform) };
-            Game42Scene.Fields(digits, "m_DigitSprites", Game42Scene.Sprites("", 10), "m_DigitImgs", l.Digits);
+            Scene.Set(digits, "m_DigitSprites", Game42Scene.Sprites("", 10), "m_DigitImgs", l.Digits);
             l.FlyChips = new Image[3];
             for (int i = 0; i < l.FlyChips.Length; i++)
             {
@@ -120,7 +111,7 @@ namespace Example
                 l.FlyChips[i].gameObject.SetActive(false);
                 Scene.Set(Scene.Add<UISpriteAnimation>(l.FlyChips[i].gameObject), "mFrames", Game42Scene.Sprites("chip_", 2));
             }
-            Game42Scene.Fields(Scene.Add<UIGame42PlayerUI>(l.UIObj), "m_SitdownRoot", l.Sitdown, "m_NoSitdownRoot", l.NoSitdown,
+            Scene.Set(Scene.Add<UIGame42PlayerUI>(l.UIObj), "m_SitdownRoot", l.Sitdown, "m_NoSitdownRoot", l.NoSitdown,
                 "m_DRoot", l.Dealer = Scene.Obj("D", ui, false), "m_PassRoot", l.Pass = Scene.Obj("Pass", ui, false),
                 "m_WinTipRoot", l.WinTip.gameObject, "m_WillLobbyRoot", l.WillLobby = Scene.Obj("WillLobby", ui, false),
                 "m_WillStandupRoot", l.WillStandup = Scene.Obj("WillStandup", ui, false), "m_ChipsRootRtf", l.ChipsRoot,
@@ -149,7 +140,7 @@ namespace Example
             backFace.sprite = Scene.Sprite("domino_back");
             l.FlyCard = fly.gameObject;
             l.FlyCard.SetActive(false);
-            Game42Scene.Fields(l.Cards, "m_HandRoot", hand, "m_Cards", cards, "m_BackRoot", back, "m_BackCountTxt", l.BackCount = Scene.Text("Count", back.transform),
+            Scene.Set(l.Cards, "m_HandRoot", hand, "m_Cards", cards, "m_BackRoot", back, "m_BackCountTxt", l.BackCount = Scene.Text("Count", back.transform),
                 "m_FlyCard", fly, "m_TurnHintRoot", l.TurnHint = Scene.Obj("TurnHint", l.Cards.transform, false));
 
             UIGame42PlayerLack lack = Scene.Add<UIGame42PlayerLack>(Scene.Obj("Lack" + suffix, parent));
@@ -162,15 +153,15 @@ namespace Example
 
             UIGame42PlayerTalk talk = Scene.Add<UIGame42PlayerTalk>(Scene.Obj("Talk" + suffix, parent));
             l.TalkRoot = Scene.Obj("Bubble", talk.transform, false);
-            Game42Scene.Fields(talk, "mRoot", l.TalkRoot, "mText", l.TalkText = Scene.Text("Text", l.TalkRoot.transform), "mEmoji", l.TalkEmoji = Scene.Image("Emoji", l.TalkRoot.transform));
-            Game42Scene.Fields(seat, "m_UIScp" + suffix, l.UIObj.GetComponent<UIGame42PlayerUI>(), "m_CardScp" + suffix, l.Cards, "m_LackScp" + suffix, lack, "m_TalkScp" + suffix, talk);
+            Scene.Set(talk, "mRoot", l.TalkRoot, "mText", l.TalkText = Scene.Text("Text", l.TalkRoot.transform), "mEmoji", l.TalkEmoji = Scene.Image("Emoji", l.TalkRoot.transform));
+            Scene.Set(seat, "m_UIScp" + suffix, l.UIObj.GetComponent<UIGame42PlayerUI>(), "m_CardScp" + suffix, l.Cards, "m_LackScp" + suffix, lack, "m_TalkScp" + suffix, talk);
             return l;
         }
 
         private static UIGame42Card Card(Transform parent, out Image face, out Image shine, out GameObject playable)
         {
             UIGame42Card card = Scene.Add<UIGame42Card>(Scene.Obj("Card", parent));
-            Game42Scene.Fields(card, "m_FaceImg", face = Scene.Image("Face", card.transform), "m_ShineImg", shine = Scene.Image("Shine", card.transform),
+            Scene.Set(card, "m_FaceImg", face = Scene.Image("Face", card.transform), "m_ShineImg", shine = Scene.Image("Shine", card.transform),
                 "m_PlayableRoot", playable = Scene.Obj("Playable", card.transform, false));
             shine.gameObject.SetActive(false);
             return card;

@@ -42,8 +42,8 @@ namespace Example
             v.TurnFrame = Hidden(Scene.Image("TurnFrame", go));
             v.Mask = Scene.Obj("Mask", go, false);
             UIPointSendCardAnimation send = Scene.Obj("SendCard", go).AddComponent<UIPointSendCardAnimation>();
-            Wire(send, "mPokerContainer", v.Pokers, "mDeck", deck);
-            Wire(v.View, "mIndex", index, "mInfoRoot", v.InfoRoot, "mNameText", v.Name, "mCoinText", v.Coin,
+            Scene.Set(send, "mPokerContainer", v.Pokers, "mDeck", deck);
+            Scene.Set(v.View, "mIndex", index, "mInfoRoot", v.InfoRoot, "mNameText", v.Name, "mCoinText", v.Coin,
                 "mPeizhuangObj", v.Peizhuang, "mSeatsText", v.Seats, "mPokerContainer", v.Pokers, "mCoverObj", v.Cover,
                 "mSevenAngle", 10f, "mResultImages", v.Results, "mBetActionText", v.BetAction, "mBetCoinText", v.BetCoin,
                 "mBetChip", v.BetChip, "mWinCoinText", v.WinCoin, "mWinEffect", v.WinEffect, "mTurnFrame", v.TurnFrame,
@@ -55,14 +55,6 @@ namespace Example
         {
             c.gameObject.SetActive(false);
             return c;
-        }
-
-        internal static void Wire(object target, params object[] fieldsAndValues)
-        {
-            for (int i = 0; i < fieldsAndValues.Length; i += 2)
-            {
-                Scene.Set(target, (string)fieldsAndValues[i], fieldsAndValues[i + 1]);
-            }
         }
     }
 
@@ -97,9 +89,9 @@ namespace Example
             s.TalkRoot = Scene.Obj("Bubble", talk.transform, false);
             s.TalkText = Scene.Text("Text", s.TalkRoot.transform);
             s.TalkEmoji = Scene.Image("Emoji", s.TalkRoot.transform);
-            PointPokerView.Wire(talk, "mRoot", s.TalkRoot, "mText", s.TalkText, "mEmoji", s.TalkEmoji);
+            Scene.Set(talk, "mRoot", s.TalkRoot, "mText", s.TalkText, "mEmoji", s.TalkEmoji);
             UIPointPlayerChip chip = Scene.Obj("StartUpChip", go.transform).AddComponent<UIPointPlayerChip>();
-            PointPokerView.Wire(s.Player, "mUIGame4PlayerPokerGame", s.Game.View, "mUIGame4PlayerPokerWatch", s.Watch.View,
+            Scene.Set(s.Player, "mUIGame4PlayerPokerGame", s.Game.View, "mUIGame4PlayerPokerWatch", s.Watch.View,
                 "mPokerRootObj", s.PokerRoot, "mInviteRootObj", s.InviteRoot, "mSitdownRootObj", s.SitdownRoot,
                 "mInviteButton", s.Invite, "mSitdownButton", s.Sitdown, "mTalk", talk, "mPlayerStartUpChip", chip,
                 "playerFivePosition", five, "playerSevenPosition", seven);
@@ -153,14 +145,14 @@ namespace Example
                     five[i] = t.Seats[i].Player;
                 }
             }
-            PointPokerView.Wire(t.Root, "mWarningText", t.Warning, "mPlayerInfos", five, "mPlayerInfos_7", seven);
+            Scene.Set(t.Root, "mWarningText", t.Warning, "mPlayerInfos", five, "mPlayerInfos_7", seven);
 
             t.TakeCoinPage = Scene.Obj(UITools.GetGameUIPath(), Scene.PopupLayer().transform, false);
             UITakeCoinPage page = t.TakeCoinPage.AddComponent<UITakeCoinPage>();
             t.TakeCoin = Scene.Text("Coin", t.TakeCoinPage.transform);
             t.TakeMin = Scene.Text("Min", t.TakeCoinPage.transform);
             t.TakeMax = Scene.Text("Max", t.TakeCoinPage.transform);
-            PointPokerView.Wire(page, "mCoinText", t.TakeCoin, "mMinText", t.TakeMin, "mMaxText", t.TakeMax);
+            Scene.Set(page, "mCoinText", t.TakeCoin, "mMinText", t.TakeMin, "mMaxText", t.TakeMax);
             return t;
         }
 
@@ -168,7 +160,7 @@ namespace Example
         public static void JoinRoom(string roomId, int roomCount, long minGold, long maxGold, long pokerIn)
         {
             string texas = "{\"minGold\":" + minGold + ",\"maxGold\":" + maxGold + ",\"roomCount\":" + roomCount + ",\"pokerIn\":" + pokerIn + "}";
-            GameServer.SetRoom(roomId, "{\"gameid\":5,\"roomInfo\":{\"fixRoomPrivate\":" + System.Text.Json.JsonSerializer.Serialize(texas) + "}}");
+            Scene.AddRoom(roomId, 5, texas);
             LMMonoSingleton<LobbyManager>.GetInstance().SendJoinRoom("5", roomId, 0);
         }
 

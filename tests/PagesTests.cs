@@ -93,7 +93,7 @@ namespace Tests
         [Fact]
         public void M1_OpenRoomJoinsFromTheViewButtonOnly()
         {
-            ChatAndRoomJobs.AddRoom(301, "{\"minGold\":300}");
+            Scene.AddRoom("301", 25, "{\"minGold\":300}");
             RoomItemScene s = RoomItemScene.Build();
             s.Item.SetData(25, new UIRoom25Page.Data { roomId = 301, isLock = false, roomName = "Santai" });
             Assert.Equal("301", s.No.text);
@@ -110,7 +110,7 @@ namespace Tests
         [Fact]
         public void M1_LockedRoomHidesNameAndViewAndJoinsFromJoin()
         {
-            ChatAndRoomJobs.AddRoom(302, "{\"minGold\":302}");
+            Scene.AddRoom("302", 25, "{\"minGold\":302}");
             RoomItemScene s = RoomItemScene.Build();
             s.Item.SetData(25, new UIRoom25Page.Data { roomId = 302, isLock = true, roomName = "VIP" });
             Assert.Equal(string.Empty, s.Name.text);

@@ -44,7 +44,7 @@ namespace PointGame
             mPeizhuangObj.SetActive(false);
             mName = member.name;
             mNameText.text = mName;
-            ShowCoin(false, member.jetton);
+            SetPlayerCoin(false, member.jetton);
         }
 
         // History record of the seat
@@ -54,7 +54,7 @@ namespace PointGame
             mPeizhuangObj.SetActive(isPeizhuang);
             mName = member.nickName;
             mNameText.text = mName;
-            ShowCoin(false, member.jetton);
+            SetPlayerCoin(false, member.jetton);
             ShowWinCoin(member.winJetton, false);
         }
 
@@ -219,12 +219,7 @@ namespace PointGame
         }
 
         // isRight (my own seat) shows the exact coin, other seats the short form
-        public void SetPlayerCoin(bool isRight, int coin)
-        {
-            ShowCoin(isRight, coin);
-        }
-
-        private void ShowCoin(bool isRight, long coin)
+        public void SetPlayerCoin(bool isRight, long coin)
         {
             if (isRight)
             {

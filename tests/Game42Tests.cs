@@ -280,7 +280,7 @@ namespace Tests
             s.Seat.StartCountdown(12000, 10000);
             EngineLoop.Run(0.1f);
             Assert.Equal(1f, s.H.Ring.fillAmount);
-            Assert.Equal("11", s.H.Seconds());
+            Assert.Equal("10", s.H.Seconds());
             Assert.True(s.H.CountdownRoot.activeSelf);
             s.Seat.StartCountdown(3000, 0);
             EngineLoop.Run(0.1f);

@@ -172,12 +172,10 @@ namespace Game42
 				this._data.charId = a.CharId;
 				this._data.playerid = a.playerid;
 				this._data.playerNickName = a.nickName;
-				this.Refresh();
-				// Refresh runs before the final chip values are stored, so the shown chips stay at
-				// the earlier total until a later refresh.
-				this.SetCardsPlayable(false, -1, -1);
 				this._data.totalJetton = a.finalJetton;
 				this._data.allPacketJetton = a.allPacketJetton;
+				this.Refresh();
+				this.SetCardsPlayable(false, -1, -1);
 				return;
 			}
 		}

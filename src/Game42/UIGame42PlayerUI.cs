@@ -185,6 +185,12 @@ namespace Game42
                     // Stops the running roll so two tweens never write the same text.
                     _chipsTxtJumpTw.Kill();
                 }
+                if (!animate)
+                {
+                    _chipsTxtJumpTw = null;
+                    UIUtils.SetNumber(m_ChipsTxt, chips, true, 22);
+                    return;
+                }
                 long res = 0L;
                 // Starts the roll from the number already shown, with thousands separators
                 // removed, so "1,250" starts at 1250. If parsing fails, res stays 0 and the roll
@@ -207,6 +213,12 @@ namespace Game42
                 if (_chipsTxtJumpTw != null)
                 {
                     _chipsTxtJumpTw.Kill();
+                }
+                if (!animate)
+                {
+                    _chipsTxtJumpTw = null;
+                    UIUtils.SetNumber(m_ChipsTxt, chips, true, 22);
+                    return;
                 }
                 long res = 0L;
                 // Starts from the shown value with commas removed. Text that doesn't parse starts
@@ -726,7 +738,7 @@ namespace Game42
                 return;
             }
             // Clamps so the fill never passes 1. With remain 12 and total 10 the ring is full and
-            // the label reads 11.
+            // the label reads 10.
             remain = (remain > total) ? total : remain;
             if (m_CountdownRootGo != null)
             {
@@ -740,7 +752,7 @@ namespace Game42
             }
             // Rounds up to whole seconds for display, so remain 2.3 shows 3 and remain 0.5 shows
             // 1. The guard above means 0 is never shown; the ring hides instead.
-            int remainTimeSec = (int)remain + 1;
+            int remainTimeSec = (int)System.Math.Ceiling(remain);
             if (m_CountdownTxt != null)
             {
                 m_CountdownTxt.SetNumber(remainTimeSec);
@@ -770,7 +782,7 @@ namespace Game42
                 m_CountdownImg.fillAmount = fillAmount;
             }
             // Same rounding as SetCountdown: 2.3 seconds left shows 3.
-            int remainTimeSec = (int)remain + 1;
+            int remainTimeSec = (int)System.Math.Ceiling(remain);
             if (m_CountdownTxt != null)
             {
                 m_CountdownTxt.SetNumber(remainTimeSec);

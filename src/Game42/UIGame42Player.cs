@@ -55,22 +55,13 @@ namespace Game42
 
 		private bool _isRobot;
 
-		private bool _isD;
+		private bool _isDealer;
 
 		private List<int> _cardDisplayLst = new List<int>();
 
 		internal bool IsPlaying()
 		{
-			bool isPlaying;
-			if (this._data == null)
-			{
-				isPlaying = false;
-			}
-			else
-			{
-				isPlaying = this._data.isPlaying;
-			}
-			return isPlaying;
+			return this._data != null && this._data.isPlaying;
 		}
 
 		internal bool IsMySeat()
@@ -80,30 +71,12 @@ namespace Game42
 
 		internal bool IsSet()
 		{
-			bool bIsSet;
-			if (this._data == null)
-			{
-				bIsSet = false;
-			}
-			else
-			{
-				bIsSet = this._data.bIsSet;
-			}
-			return bIsSet;
+			return this._data != null && this._data.bIsSet;
 		}
 
 		internal int GetChairId()
 		{
-			int charId;
-			if (this._data == null)
-			{
-				charId = -1;
-			}
-			else
-			{
-				charId = this._data.charId;
-			}
-			return charId;
+			return (this._data != null) ? this._data.charId : -1;
 		}
 
 		internal string GetPlayerNickName()
@@ -118,7 +91,7 @@ namespace Game42
 
 		internal bool IsDealer()
 		{
-			return this._isD;
+			return this._isDealer;
 		}
 
 		internal int GetHeadIcon()
@@ -126,54 +99,54 @@ namespace Game42
 			return this._headIcon;
 		}
 
-		internal void SetRoomMember(ClientProto.RoomMember a, bool isPlaying)
+		internal void SetRoomMember(ClientProto.RoomMember member, bool isPlaying)
 		{
-			if (a != null)
+			if (member != null)
 			{
 				// Writes into the existing seat data, so SetSeat, SetChairStatus or ResetData must
 				// have run first.
-				this._data.charId = a.chair;
-				this._data.bIsSet = a.bReady;
-				this._data.playerid = a.id;
-				this._data.playerNickName = a.name;
-				this._data.totalJetton = a.jetton;
-				this._data.allPacketJetton = a.jetton;
+				this._data.charId = member.chair;
+				this._data.bIsSet = member.bReady;
+				this._data.playerid = member.id;
+				this._data.playerNickName = member.name;
+				this._data.totalJetton = member.jetton;
+				this._data.allPacketJetton = member.jetton;
 				this._data.cardCount = 0;
 				this._data.isPlaying = isPlaying;
 				this._isMySeat = false;
-				this._isD = false;
+				this._isDealer = false;
 				this._isRobot = false;
 				// An icon string that does not parse sets the head icon to 0.
-				int.TryParse(a.icon, out this._headIcon);
+				int.TryParse(member.icon, out this._headIcon);
 				this.Refresh();
 			}
 		}
 
-		internal void SetSeat(GAPLEProto.ChairStatus a, ClientProto.RoomMember b, bool isMySeat)
+		internal void SetSeat(GAPLEProto.ChairStatus chairStatus, ClientProto.RoomMember member, bool isMySeat)
 		{
-			if (a != null)
+			if (chairStatus != null)
 			{
-				this._data = a;
+				this._data = chairStatus;
 				this._isMySeat = isMySeat;
 				this._isRobot = false;
-				if (b != null)
+				if (member != null)
 				{
-					int.TryParse(b.icon, out this._headIcon);
+					int.TryParse(member.icon, out this._headIcon);
 				}
 				this.Refresh();
 				return;
 			}
 		}
 
-		internal void SetSettlement(GAPLEProto.CmpPlayer a)
+		internal void SetSettlement(GAPLEProto.CmpPlayer result)
 		{
-			if (a != null)
+			if (result != null)
 			{
-				this._data.charId = a.CharId;
-				this._data.playerid = a.playerid;
-				this._data.playerNickName = a.nickName;
-				this._data.totalJetton = a.finalJetton;
-				this._data.allPacketJetton = a.allPacketJetton;
+				this._data.charId = result.CharId;
+				this._data.playerid = result.playerid;
+				this._data.playerNickName = result.nickName;
+				this._data.totalJetton = result.finalJetton;
+				this._data.allPacketJetton = result.allPacketJetton;
 				this.Refresh();
 				this.SetCardsPlayable(false, -1, -1);
 				return;
@@ -214,7 +187,7 @@ namespace Game42
 			this._data = new GAPLEProto.ChairStatus();
 			this._headIcon = 0;
 			this._isMySeat = false;
-			this._isD = false;
+			this._isDealer = false;
 			if (this.m_UIScpH != null)
 			{
 				this.m_UIScpH.SetSitdown(false);
@@ -237,52 +210,52 @@ namespace Game42
 				this._data.notHaveDice = null;
 				this._data.playerAction = jp.enTPBetState_WAIT;
 			}
-			this._isD = false;
+			this._isDealer = false;
 			this._isRobot = false;
 			this.Refresh();
 		}
 
-		internal void SetChairStatus(GAPLEProto.ChairStatus a)
+		internal void SetChairStatus(GAPLEProto.ChairStatus chairStatus)
 		{
-			if (a != null)
+			if (chairStatus != null)
 			{
-				this._data = a;
+				this._data = chairStatus;
 				this.Refresh();
 				return;
 			}
 		}
 
-		internal void SetTotalJettonValue(long a)
+		internal void SetTotalJettonValue(long totalJetton)
 		{
-			this._data.totalJetton = a;
+			this._data.totalJetton = totalJetton;
 		}
 
-		internal void SetCardCount(int a)
+		internal void SetCardCount(int count)
 		{
 			if (this.m_CardScpH != null)
 			{
-				this.m_CardScpH.gve(a);
+				this.m_CardScpH.gve(count);
 			}
 			if (this.m_CardScpV != null)
 			{
-				this.m_CardScpV.gve(a);
+				this.m_CardScpV.gve(count);
 			}
-			this._data.cardCount = a;
+			this._data.cardCount = count;
 		}
 
-		private void SetHoleCards(int[] a)
+		private void SetHoleCards(int[] holeCards)
 		{
-			if (a != null)
+			if (holeCards != null)
 			{
 				// A null hand keeps the old card count while the hole cards become null.
-				this._data.cardCount = a.Length;
+				this._data.cardCount = holeCards.Length;
 			}
-			this._data.holeCards = a;
+			this._data.holeCards = holeCards;
 		}
 
-		internal void UpdateHoleCards(int[] a)
+		internal void UpdateHoleCards(int[] holeCards)
 		{
-			this.SetHoleCards(a);
+			this.SetHoleCards(holeCards);
 			this.RefreshMyCards();
 		}
 
@@ -338,54 +311,54 @@ namespace Game42
 			}
 		}
 
-		internal void SetTotalJetton(long a, bool showEffect)
+		internal void SetTotalJetton(long totalJetton, bool showEffect)
 		{
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.JumpChips(a, showEffect);
+				this.m_UIScpH.JumpChips(totalJetton, showEffect);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.JumpChips(a, showEffect);
+				this.m_UIScpV.JumpChips(totalJetton, showEffect);
 			}
-			this._data.totalJetton = a;
+			this._data.totalJetton = totalJetton;
 		}
 
-		internal void ShowJettonChange(long a)
+		internal void ShowJettonChange(long change)
 		{
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.ShowWinChips(a);
+				this.m_UIScpH.ShowWinChips(change);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.ShowWinChips(a);
+				this.m_UIScpV.ShowWinChips(change);
 			}
 		}
 
-		internal void ShowTalk(bool a, string str)
+		internal void ShowTalk(bool manual, string content)
 		{
 			if (this.m_TalkScpH != null)
 			{
-				this.m_TalkScpH.gvz(a, str, UIGame42ResHelper.gxq().gxt());
+				this.m_TalkScpH.gvz(manual, content, UIGame42ResHelper.gxq().gxt());
 			}
 			if (this.m_TalkScpV != null)
 			{
-				this.m_TalkScpV.gvz(a, str, UIGame42ResHelper.gxq().gxt());
+				this.m_TalkScpV.gvz(manual, content, UIGame42ResHelper.gxq().gxt());
 			}
 		}
 
-		internal void SetMissingDice(int[] a)
+		internal void SetMissingDice(int[] missingDice)
 		{
 			if (this.m_LackScpH != null)
 			{
-				this.m_LackScpH.gvx(a);
+				this.m_LackScpH.gvx(missingDice);
 			}
 			if (this.m_LackScpV != null)
 			{
-				this.m_LackScpV.gvx(a);
+				this.m_LackScpV.gvx(missingDice);
 			}
-			this._data.notHaveDice = a;
+			this._data.notHaveDice = missingDice;
 		}
 
 		internal void RevealCards(int[] dice)
@@ -494,25 +467,25 @@ namespace Game42
 
 		internal void ClearCards()
 		{
-			int[] a = new int[0];
+			int[] noCards = new int[0];
 			if (this.m_CardScpH != null)
 			{
-				this.m_CardScpH.guz(a);
+				this.m_CardScpH.guz(noCards);
 			}
 			if (this.m_CardScpV != null)
 			{
-				this.m_CardScpV.guz(a);
+				this.m_CardScpV.guz(noCards);
 			}
 		}
 
-		internal void RemoveCard(int traceIndex)
+		internal void RemoveCard(int card)
 		{
 			// The index is taken before removal because the card views address cards by position
 			// in the display list, not by card value.
-			int index = this._cardDisplayLst.FindIndex((int c) => c == traceIndex);
+			int index = this._cardDisplayLst.FindIndex((int c) => c == card);
 			if (index != -1)
 			{
-				this._cardDisplayLst.Remove(traceIndex);
+				this._cardDisplayLst.Remove(card);
 				// Hole cards are rebuilt from the display list so the order the player arranged is
 				// kept.
 				this._data.holeCards = this._cardDisplayLst.ToArray();
@@ -542,29 +515,29 @@ namespace Game42
             }
 		}
 
-        internal void SetWillLobby(bool a)
+        internal void SetWillLobby(bool willLobby)
         {
-            this._data.willLobby = a;
+            this._data.willLobby = willLobby;
             if (this.m_UIScpH != null)
             {
-                this.m_UIScpH.SetWillLobby(a);
+                this.m_UIScpH.SetWillLobby(willLobby);
             }
             if (this.m_UIScpV != null)
             {
-                this.m_UIScpV.SetWillLobby(a);
+                this.m_UIScpV.SetWillLobby(willLobby);
             }
         }
 
-        internal void SetWillStandUp(bool a)
+        internal void SetWillStandUp(bool willStandUp)
         {
-            this._data.willStandUp = a;
+            this._data.willStandUp = willStandUp;
             if (this.m_UIScpH != null)
             {
-                this.m_UIScpH.SetWillStandup(a);
+                this.m_UIScpH.SetWillStandup(willStandUp);
             }
             if (this.m_UIScpV != null)
             {
-                this.m_UIScpV.SetWillStandup(a);
+                this.m_UIScpV.SetWillStandup(willStandUp);
             }
         }
 
@@ -580,14 +553,14 @@ namespace Game42
 			}
 		}
 
-        internal void RefreshPage(UIWhirlScp.a sdSch)
+        internal void RefreshPage(UIWhirlScp.a page)
 		{
 			// Only the child for the layout now shown is refreshed.
-			if (this.m_UIScpH != null && sdSch == UIWhirlScp.a.Horizontal)
+			if (this.m_UIScpH != null && page == UIWhirlScp.a.Horizontal)
 			{
 				this.m_UIScpH.PlayHeadExplosion();
 			}
-			if (this.m_UIScpV != null && sdSch == UIWhirlScp.a.Vertical)
+			if (this.m_UIScpV != null && page == UIWhirlScp.a.Vertical)
 			{
 				this.m_UIScpV.PlayHeadExplosion();
 			}
@@ -632,27 +605,27 @@ namespace Game42
 
 		internal Transform[] GetChipTargets()
 		{
-			Transform[] array = new Transform[2];
+			Transform[] targets = new Transform[2];
 			if (this.m_UIScpH != null)
 			{
-				array[0] = this.m_UIScpH.GetTransform();
+				targets[0] = this.m_UIScpH.GetTransform();
 			}
 			else
 			{
-				array[0] = null;
+				targets[0] = null;
 			}
 			if (this.m_UIScpV != null)
 			{
-				array[1] = this.m_UIScpV.GetTransform();
+				targets[1] = this.m_UIScpV.GetTransform();
 			}
 			else
 			{
-				array[1] = null;
+				targets[1] = null;
 			}
-			return array;
+			return targets;
 		}
 
-		internal float FlyChips(Transform[] ganPTF)
+		internal float FlyChips(Transform[] targetPosTF)
 		{
 			if (this._flychipsSeq != null)
 			{
@@ -660,33 +633,33 @@ namespace Game42
 			}
 			this._flychipsSeq = DOTween.Sequence();
 			// Chips fly for two time units, each chip starting 0.08 later than the previous one.
-			float num = 2f;
-			float num2 = 0.08f;
+			float duration = 2f;
+			float interval = 0.08f;
 			Ease ease = Ease.InOutQuint;
 			if (this.m_UIScpH != null)
 			{
 				this.m_UIScpH.PlayFlyChips();
-				Image[] array = this.m_UIScpH.GetFlyChips();
-				for (int i = 0; i < array.Length; i++)
+				Image[] flyChipsH = this.m_UIScpH.GetFlyChips();
+				for (int i = 0; i < flyChipsH.Length; i++)
 				{
-					array[i].rectTransform.anchoredPosition = Vector3.zero;
-					this._flychipsSeq.Insert((float)i * num2, array[i].rectTransform.DOMove(ganPTF[0].position, num, false).SetEase(ease));
+					flyChipsH[i].rectTransform.anchoredPosition = Vector3.zero;
+					this._flychipsSeq.Insert(i * interval, flyChipsH[i].rectTransform.DOMove(targetPosTF[0].position, duration, false).SetEase(ease));
 				}
 			}
 			if (this.m_UIScpV != null)
 			{
 				this.m_UIScpV.PlayFlyChips();
-				Image[] array2 = this.m_UIScpV.GetFlyChips();
-				for (int j = 0; j < array2.Length; j++)
+				Image[] flyChipsV = this.m_UIScpV.GetFlyChips();
+				for (int j = 0; j < flyChipsV.Length; j++)
 				{
-					array2[j].rectTransform.anchoredPosition = Vector3.zero;
-					this._flychipsSeq.Insert((float)j * num2, array2[j].rectTransform.DOMove(ganPTF[1].position, num, false).SetEase(ease));
+					flyChipsV[j].rectTransform.anchoredPosition = Vector3.zero;
+					this._flychipsSeq.Insert(j * interval, flyChipsV[j].rectTransform.DOMove(targetPosTF[1].position, duration, false).SetEase(ease));
 				}
 			}
 			this._flychipsSeq.OnComplete(this.OnChipsFlyComplete);
 			// The returned wait is 0.4 shorter than the flight, so callers can start the next step
 			// slightly before the chips land.
-			return num - 0.4f;
+			return duration - 0.4f;
 		}
 
 		private void OnChipsFlyComplete()
@@ -704,29 +677,29 @@ namespace Game42
 			this._flychipsSeq = null;
 		}
 
-		internal UIGame42Card[] GetCardViews(int pb)
+		internal UIGame42Card[] GetCardViews(int card)
 		{
-			UIGame42Card[] array = new UIGame42Card[2];
+			UIGame42Card[] views = new UIGame42Card[2];
 			// Other seats always map to the single back-card view; for my seat a card missing from
 			// the display list yields null views.
-			int listIndex = (!this._isMySeat) ? 0 : this._cardDisplayLst.FindIndex((int e) => e == pb);
+			int listIndex = (!this._isMySeat) ? 0 : this._cardDisplayLst.FindIndex((int e) => e == card);
 			if (this.m_CardScpH != null)
 			{
-				array[0] = (((!this._isMySeat) ? this.m_CardScpH.gvi() : ((listIndex != -1) ? this.m_CardScpH.gvh(listIndex) : null)));
+				views[0] = (((!this._isMySeat) ? this.m_CardScpH.gvi() : ((listIndex != -1) ? this.m_CardScpH.gvh(listIndex) : null)));
 			}
 			else
 			{
-				array[0] = null;
+				views[0] = null;
 			}
 			if (this.m_CardScpV != null)
 			{
-				array[1] = (((!this._isMySeat) ? this.m_CardScpV.gvi() : ((listIndex != -1) ? this.m_CardScpV.gvh(listIndex) : null)));
+				views[1] = (((!this._isMySeat) ? this.m_CardScpV.gvi() : ((listIndex != -1) ? this.m_CardScpV.gvh(listIndex) : null)));
 			}
 			else
 			{
-				array[1] = null;
+				views[1] = null;
 			}
-			return array;
+			return views;
 		}
 
 		internal IEnumerator PlayCardShine(int[] cardArray)
@@ -810,15 +783,15 @@ namespace Game42
 			}
 		}
 
-		internal void SetDisplayMode(int md)
+		internal void SetDisplayMode(int seatIndex)
 		{
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.SetSeatNum(md);
+				this.m_UIScpH.SetSeatNum(seatIndex);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.SetSeatNum(md);
+				this.m_UIScpV.SetSeatNum(seatIndex);
 			}
 		}
 
@@ -849,28 +822,28 @@ namespace Game42
 			return this._cardDisplayLst.ToArray();
 		}
 
-		internal void SetDealer(bool a)
+		internal void SetDealer(bool isDealer)
 		{
-			this._isD = a;
+			this._isDealer = isDealer;
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.SetDealer(a);
+				this.m_UIScpH.SetDealer(isDealer);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.SetDealer(a);
+				this.m_UIScpV.SetDealer(isDealer);
 			}
 		}
 
-		internal void SetTurnMark(bool a)
+		internal void SetTurnMark(bool show)
 		{
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.ShowPass(a);
+				this.m_UIScpH.ShowPass(show);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.ShowPass(a);
+				this.m_UIScpV.ShowPass(show);
 			}
 		}
 
@@ -996,7 +969,7 @@ namespace Game42
 			this.StartCountdown(0, 0);
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.SetDealer(this._isD);
+				this.m_UIScpH.SetDealer(this._isDealer);
 				this.m_UIScpH.SetHeadColor(Color.white);
 				this.m_UIScpH.SetRobot(this._isRobot, this._isMySeat);
 				this.m_UIScpH.ShowPass(false);
@@ -1007,7 +980,7 @@ namespace Game42
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.SetDealer(this._isD);
+				this.m_UIScpV.SetDealer(this._isDealer);
 				this.m_UIScpV.SetHeadColor(Color.white);
 				this.m_UIScpV.SetRobot(this._isRobot, this._isMySeat);
 				this.m_UIScpV.ShowPass(false);
@@ -1030,16 +1003,16 @@ namespace Game42
 			}
 		}
 
-		internal void SetRobot(bool a)
+		internal void SetRobot(bool isRobot)
 		{
-			this._isRobot = a;
+			this._isRobot = isRobot;
 			if (this.m_UIScpH != null)
 			{
-				this.m_UIScpH.SetRobot(a, this._isMySeat);
+				this.m_UIScpH.SetRobot(isRobot, this._isMySeat);
 			}
 			if (this.m_UIScpV != null)
 			{
-				this.m_UIScpV.SetRobot(a, this._isMySeat);
+				this.m_UIScpV.SetRobot(isRobot, this._isMySeat);
 			}
 		}
 

@@ -131,7 +131,7 @@ namespace Game42
 			for (int i = 0; i < this.m_Cards.Length; i++)
 			{
 				RectTransform slot = this.m_Cards[i].transform.parent as RectTransform;
-				slot.anchoredPosition = new Vector2(((float)i - (float)(this._shown - 1) / 2f) * spacing, 0f);
+				slot.anchoredPosition = new Vector2((i - (this._shown - 1) / 2f) * spacing, 0f);
 			}
 		}
 

@@ -572,20 +572,20 @@ namespace Game42
                 // in the win colour.
                 string text = ((winChips >= 0) ? "+" : string.Empty) + Commons.GetPokStyleChips(winChips);
                 Color color = ((winChips >= 0) ? _winTextWinCol : _winTextLoseCol);
-                Color color2 = color;
-                color2.a = 1f;
-                Color color3 = color;
-                color3.a = 0f;
+                Color shownColor = color;
+                shownColor.a = 1f;
+                Color hiddenColor = color;
+                hiddenColor.a = 0f;
                 UIUtils.SetText(m_ChipsWinTxt, text, 32);
                 // The start position and transparent colour are set every time, so a killed
                 // earlier run leaves no trace.
                 m_ChipsWinTxt.rectTransform.anchoredPosition = new Vector2(0f, -44f);
-                m_ChipsWinTxt.color = color3;
+                m_ChipsWinTxt.color = hiddenColor;
                 _chipsWinTxtTwSeq = DOTween.Sequence();
                 // Fade in 0.25 s, rise from y -44 to 44 over 1.5 s, hold 0.5 s, then fade out 0.25
                 // s: 2.5 s in all. The text is cleared when it ends.
-                _chipsWinTxtTwSeq.Append(m_ChipsWinTxt.DOColor(color2, 0.25f)).Append(m_ChipsWinTxt.rectTransform.DOAnchorPosY(44f, 1.5f)).AppendInterval(0.5f)
-                    .Append(m_ChipsWinTxt.DOColor(color3, 0.25f))
+                _chipsWinTxtTwSeq.Append(m_ChipsWinTxt.DOColor(shownColor, 0.25f)).Append(m_ChipsWinTxt.rectTransform.DOAnchorPosY(44f, 1.5f)).AppendInterval(0.5f)
+                    .Append(m_ChipsWinTxt.DOColor(hiddenColor, 0.25f))
                     .OnComplete(OnChipsWinTxtComplete);
             }
         }
@@ -602,17 +602,17 @@ namespace Game42
                 // use the grey lose colour.
                 string text = ((winChips >= 0) ? "+" : string.Empty) + Commons.GetPokStyleChips(winChips);
                 Color color = ((winChips >= 0) ? _winTextWinCol : _winTextLoseCol);
-                Color color2 = color;
-                color2.a = 1f;
-                Color color3 = color;
-                color3.a = 0f;
+                Color shownColor = color;
+                shownColor.a = 1f;
+                Color hiddenColor = color;
+                hiddenColor.a = 0f;
                 UIUtils.SetText(m_ChipsWinTxt, text, 32);
                 m_ChipsWinTxt.rectTransform.anchoredPosition = new Vector2(0f, -44f);
-                m_ChipsWinTxt.color = color3;
+                m_ChipsWinTxt.color = hiddenColor;
                 _chipsWinTxtTwSeq = DOTween.Sequence();
                 // Same 2.5 s timeline as ShowWinChips: fade in, rise 88 units, hold, fade out.
-                _chipsWinTxtTwSeq.Append(m_ChipsWinTxt.DOColor(color2, 0.25f)).Append(m_ChipsWinTxt.rectTransform.DOAnchorPosY(44f, 1.5f)).AppendInterval(0.5f)
-                    .Append(m_ChipsWinTxt.DOColor(color3, 0.25f))
+                _chipsWinTxtTwSeq.Append(m_ChipsWinTxt.DOColor(shownColor, 0.25f)).Append(m_ChipsWinTxt.rectTransform.DOAnchorPosY(44f, 1.5f)).AppendInterval(0.5f)
+                    .Append(m_ChipsWinTxt.DOColor(hiddenColor, 0.25f))
                     .OnComplete(OnChipsWinTxtComplete);
             }
         }

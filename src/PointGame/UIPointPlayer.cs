@@ -275,14 +275,14 @@ namespace PointGame
         }
 
         // 设置玩家聊天框
-        public void SetPlayerTalk(bool manul, string content, Sprite[] emojiSpriteArr)
+        public void SetPlayerTalk(bool manual, string content, Sprite[] emojiSpriteArr)
         {
-            mTalk.ShowTalk(manul, content, emojiSpriteArr);
+            mTalk.ShowTalk(manual, content, emojiSpriteArr);
         }
 
-        public void ShowPlayerTalk(bool manul, string content, Sprite[] emojiSpriteArr)
+        public void ShowPlayerTalk(bool manual, string content, Sprite[] emojiSpriteArr)
         {
-            SetPlayerTalk(manul, content, emojiSpriteArr);
+            SetPlayerTalk(manual, content, emojiSpriteArr);
         }
 
         /// <summary>
@@ -1479,14 +1479,9 @@ namespace PointGame
 
         public bool GetPlayerIsPalying()
         {
-            bool isPlaying = false;
             // This is true only when the seat object itself is active and a round is in progress.
             // An inactive parent does not affect activeSelf.
-            if (gameObject.activeSelf && mIsPlaying)
-            {
-                isPlaying = true;
-            }
-            return isPlaying;
+            return gameObject.activeSelf && mIsPlaying;
         }
 
         public bool IsPlayingActive()

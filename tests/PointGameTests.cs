@@ -183,7 +183,7 @@ namespace Tests
             Assert.False(PointGameJobs.Near(t.DiePos.position, a.Game.Pokers.position));
         }
 
-        // Mended slip: the view gets (type, index), so the type lands in the pot slot given.
+        // The view gets (type, index), so the type lands in the pot slot given.
         [Theory]
         [InlineData(PlayerMode.enPlayerMode_Game)]
         [InlineData(PlayerMode.enPlayerMode_Watch)]
@@ -195,7 +195,7 @@ namespace Tests
             Assert.Equal((false, "PointGame/type_0"), (v.Results[0].gameObject.activeSelf, v.Results[1].sprite.name));
         }
 
-        // Mended slip: the sit-down button is disabled below twice the poker-in (300), enabled from it.
+        // The sit-down button is disabled below twice the poker-in (300), enabled from it.
         [Theory]
         [InlineData(599, false)]
         [InlineData(600, true)]
